@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 namespace tools
@@ -56,10 +57,10 @@ namespace tools
             {
                 try
                 {
-                    // On failure theValue keeps whatever the caller passed in. int.Parse uses the
-                    // current culture and throws on empty text, overflow or surrounding
-                    // non-numeric text.
-                    theValue = int.Parse(tempString);
+                    // On failure theValue keeps whatever the caller passed in. The file's numbers
+                    // are read with the invariant culture, whatever the machine's; int.Parse
+                    // throws on empty text, overflow or surrounding non-numeric text.
+                    theValue = int.Parse(tempString, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -84,9 +85,9 @@ namespace tools
             {
                 try
                 {
-                    // float.Parse follows the current culture, so "1.5" may fail where the decimal
+                    // The invariant culture reads "1.5" alike where the machine's decimal
                     // separator is a comma.
-                    theValue = float.Parse(tempString);
+                    theValue = float.Parse(tempString, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -185,7 +186,7 @@ namespace tools
                 {
                     try
                     {
-                        tempInt = int.Parse(tempStringArray[i]);
+                        tempInt = int.Parse(tempStringArray[i], CultureInfo.InvariantCulture);
                         tempIntList.Add(tempInt);
                     }
                     catch
@@ -260,9 +261,8 @@ namespace tools
                 tempParts = tempData[i].Split(" ".ToCharArray(), 2);
                 if (tempParts.Length == 2 && !tempParts[0].Equals("") && !tempParts[1].Equals(""))
                 {
-                    // Dictionary.Add throws ArgumentException on a repeated key, so a file with a
-                    // duplicate key makes Open throw instead of returning a failed result.
-                    m_FileContents.Add(tempParts[0], tempParts[1]);
+                    // A repeated key keeps the value of its last line.
+                    m_FileContents[tempParts[0]] = tempParts[1];
                 }
             }
 

@@ -34,7 +34,6 @@ namespace tools.Tests
         [Fact]
         public void Open_ThenEachTypedGetterReadsItsValue()
         {
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Assert.False(Open("# settings", "name Hero Two", "lives 3", "speed 2.5", "sound true", "levels 1,2,3").Failed);
             string theName = "";
             int theLives = 0;
@@ -68,6 +67,38 @@ namespace tools.Tests
             Assert.Equal("unset", theValue);
             Assert.False(m_Config.GetString("kept", ref theValue).Failed);
             Assert.Equal("4", theValue);
+        }
+
+        [Fact]
+        public void Open_RepeatedKeyKeepsItsLastValue()
+        {
+            int theValue = 0;
+
+            Assert.False(Open("lives 3", "lives 4").Failed);
+
+            Assert.False(m_Config.GetInt("lives", ref theValue).Failed);
+            Assert.Equal(4, theValue);
+        }
+
+        [Fact]
+        public void Numbers_ReadAlikeWhateverTheMachineCulture()
+        {
+            Open("lives -3", "speed 2.5", "levels -1,2");
+            foreach (string theCulture in new[] { "de-DE", "fa-IR" })
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(theCulture);
+                int theLives = 0;
+                float theSpeed = 0f;
+                List<int> theLevels = new List<int>();
+
+                Assert.False(m_Config.GetInt("lives", ref theLives).Failed);
+                Assert.False(m_Config.GetFloat("speed", ref theSpeed).Failed);
+                Assert.False(m_Config.GetIntList("levels", theLevels, false).Failed);
+
+                Assert.Equal(-3, theLives);
+                Assert.Equal(2.5f, theSpeed);
+                Assert.Equal(new[] { -1, 2 }, theLevels);
+            }
         }
 
         [Fact]

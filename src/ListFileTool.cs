@@ -44,21 +44,21 @@ namespace tools
                         target.Clear();
                     }
 
-                    StreamReader tempReader = File.OpenText(fileName);
-                    string tempStr = tempReader.ReadLine();
-                    while (tempStr != null)
+                    // The using block closes the reader even if ReadLine throws.
+                    using (StreamReader tempReader = File.OpenText(fileName))
                     {
-                        // Empty lines are skipped, so line numbers in the file do not match list
-                        // indices.
-                        if (!tempStr.Equals(""))
+                        string tempStr = tempReader.ReadLine();
+                        while (tempStr != null)
                         {
-                            target.Add(tempStr);
+                            // Empty lines are skipped, so line numbers in the file do not match list
+                            // indices.
+                            if (!tempStr.Equals(""))
+                            {
+                                target.Add(tempStr);
+                            }
+                            tempStr = tempReader.ReadLine();
                         }
-                        tempStr = tempReader.ReadLine();
                     }
-                    // Not reached if ReadLine throws, which leaves the reader open until it is
-                    // collected.
-                    tempReader.Close();
                 }
                 else
                 {
@@ -121,14 +121,15 @@ namespace tools
                     }
 
                     // Create and open a new file for writing
-                    StreamWriter tempWriter = File.CreateText(fileName);
-                    // Each item gets a trailing line terminator. Empty strings are written as
-                    // blank lines, which LoadFileToList drops on reading back.
-                    for (int i = 0; i < list.Count; i++)
+                    using (StreamWriter tempWriter = File.CreateText(fileName))
                     {
-                        tempWriter.WriteLine(list[i]);
+                        // Each item gets a trailing line terminator. Empty strings are written as
+                        // blank lines, which LoadFileToList drops on reading back.
+                        for (int i = 0; i < list.Count; i++)
+                        {
+                            tempWriter.WriteLine(list[i]);
+                        }
                     }
-                    tempWriter.Close();
                 }
             }
             catch (System.Exception inEx)

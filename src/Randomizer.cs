@@ -40,13 +40,17 @@ namespace tools
             try
             {
                 // The upper bound of Random.Next is exclusive, hence the +1. With max ==
-                // int.MaxValue this overflows, and min > max makes Random throw; both cases fall
-                // to the catch.
+                // int.MaxValue that would overflow, so the range is drawn through a long; min >
+                // max makes Random throw and falls to the catch.
+                if (max == int.MaxValue)
+                {
+                    return (int)(min + (long)(m_Generator.NextDouble() * ((long)max - min + 1)));
+                }
                 return m_Generator.Next(min, max + 1);
             }
             catch
             {
-                // Any failure silently yields min instead of an error.
+                // Any failure, such as min > max, silently yields min instead of an error.
                 return min;
             }
         }

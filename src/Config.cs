@@ -30,7 +30,7 @@ namespace tools
         public Config()
         {
             m_ListFileTool = new ListFileTool();
-            m_FileContents = new System.Collections.Generic.Dictionary<string, string>();
+            m_FileContents = new Dictionary<string, string>();
             // GetDirectoryOfFile creates an empty file named "dat" in the working directory if
             // none exists, then returns its full name. On any failure it returns an error message
             // string instead of a path.
@@ -253,7 +253,7 @@ namespace tools
             }
 
             // Add all valid string lines to the dictionary
-            string[] tempParts = new string[2];
+            string[] tempParts;
             for (i = 0; i < tempData.Count; i++)
             {
                 // Splits on the first space only: "speed 1 2" gives key "speed" and value "1 2". A

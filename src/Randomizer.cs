@@ -16,7 +16,7 @@ namespace tools
         /// System.Random is not thread-safe; concurrent calls through the shared instance may
         /// corrupt its state.
         /// </summary>
-        private System.Random m_Generator;
+        private Random m_Generator;
 
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace tools
         {
             // Seeded only from the millisecond part of the clock (0–999), so at most 1000 distinct
             // sequences are possible.
-            m_Generator = new Random(System.DateTime.Now.Millisecond);
+            m_Generator = new Random(DateTime.Now.Millisecond);
         }
 
         /// <summary>
